@@ -1,0 +1,5 @@
+using LogFactory.Controller;
+
+namespace LogFactory.Model
+{
+}

@@ -1,0 +1,224 @@
+namespace LogFactory.SelectForm
+{
+    partial class Form_ChannelBan
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            this.gb_Function = new System.Windows.Forms.GroupBox();
+            this.btn_ExportCSV = new System.Windows.Forms.Button();
+            this.btn_InsertTest = new System.Windows.Forms.Button();
+            this.btn_Confirm = new System.Windows.Forms.Button();
+            this.cmb_Device = new System.Windows.Forms.ComboBox();
+            this.label1 = new System.Windows.Forms.Label();
+            this.Dtp2 = new System.Windows.Forms.DateTimePicker();
+            this.Dtp1 = new System.Windows.Forms.DateTimePicker();
+            this.ckb_Device = new System.Windows.Forms.CheckBox();
+            this.ckb_Time = new System.Windows.Forms.CheckBox();
+            this.timer1 = new System.Windows.Forms.Timer(this.components);
+            this.dgv_Data = new System.Windows.Forms.DataGridView();
+            this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
+            this.gb_Function.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.dgv_Data)).BeginInit();
+            this.tableLayoutPanel1.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // gb_Function
+            // 
+            this.gb_Function.Controls.Add(this.btn_ExportCSV);
+            this.gb_Function.Controls.Add(this.btn_InsertTest);
+            this.gb_Function.Controls.Add(this.btn_Confirm);
+            this.gb_Function.Controls.Add(this.cmb_Device);
+            this.gb_Function.Controls.Add(this.label1);
+            this.gb_Function.Controls.Add(this.Dtp2);
+            this.gb_Function.Controls.Add(this.Dtp1);
+            this.gb_Function.Controls.Add(this.ckb_Device);
+            this.gb_Function.Controls.Add(this.ckb_Time);
+            this.gb_Function.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.gb_Function.Location = new System.Drawing.Point(2, 2);
+            this.gb_Function.Margin = new System.Windows.Forms.Padding(2);
+            this.gb_Function.Name = "gb_Function";
+            this.gb_Function.Padding = new System.Windows.Forms.Padding(2);
+            this.gb_Function.Size = new System.Drawing.Size(796, 148);
+            this.gb_Function.TabIndex = 0;
+            this.gb_Function.TabStop = false;
+            this.gb_Function.Text = "[选择框]";
+            // 
+            // btn_ExportCSV
+            // 
+            this.btn_ExportCSV.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.btn_ExportCSV.Location = new System.Drawing.Point(583, 117);
+            this.btn_ExportCSV.Margin = new System.Windows.Forms.Padding(2);
+            this.btn_ExportCSV.Name = "btn_ExportCSV";
+            this.btn_ExportCSV.Size = new System.Drawing.Size(89, 27);
+            this.btn_ExportCSV.TabIndex = 5;
+            this.btn_ExportCSV.Text = "导出CSV";
+            this.btn_ExportCSV.UseVisualStyleBackColor = true;
+            this.btn_ExportCSV.Click += new System.EventHandler(this.btn_ExportCSV_Click);
+            // 
+            // btn_InsertTest
+            // 
+            this.btn_InsertTest.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.btn_InsertTest.Location = new System.Drawing.Point(700, 63);
+            this.btn_InsertTest.Margin = new System.Windows.Forms.Padding(2);
+            this.btn_InsertTest.Name = "btn_InsertTest";
+            this.btn_InsertTest.Size = new System.Drawing.Size(89, 27);
+            this.btn_InsertTest.TabIndex = 5;
+            this.btn_InsertTest.Text = "插入测试";
+            this.btn_InsertTest.UseVisualStyleBackColor = true;
+            this.btn_InsertTest.Visible = false;
+            this.btn_InsertTest.Click += new System.EventHandler(this.btn_InsertTest_Click);
+            // 
+            // btn_Confirm
+            // 
+            this.btn_Confirm.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.btn_Confirm.Location = new System.Drawing.Point(700, 117);
+            this.btn_Confirm.Margin = new System.Windows.Forms.Padding(2);
+            this.btn_Confirm.Name = "btn_Confirm";
+            this.btn_Confirm.Size = new System.Drawing.Size(89, 27);
+            this.btn_Confirm.TabIndex = 5;
+            this.btn_Confirm.Text = "确认";
+            this.btn_Confirm.UseVisualStyleBackColor = true;
+            this.btn_Confirm.Click += new System.EventHandler(this.btn_Confirm_Click);
+            // 
+            // cmb_Device
+            // 
+            this.cmb_Device.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cmb_Device.FormattingEnabled = true;
+            this.cmb_Device.Location = new System.Drawing.Point(98, 59);
+            this.cmb_Device.Margin = new System.Windows.Forms.Padding(2);
+            this.cmb_Device.Name = "cmb_Device";
+            this.cmb_Device.Size = new System.Drawing.Size(156, 20);
+            this.cmb_Device.TabIndex = 3;
+            // 
+            // label1
+            // 
+            this.label1.AutoSize = true;
+            this.label1.Location = new System.Drawing.Point(257, 33);
+            this.label1.Margin = new System.Windows.Forms.Padding(2, 0, 2, 0);
+            this.label1.Name = "label1";
+            this.label1.Size = new System.Drawing.Size(11, 12);
+            this.label1.TabIndex = 2;
+            this.label1.Text = "-";
+            // 
+            // Dtp2
+            // 
+            this.Dtp2.CustomFormat = "yyyy-MM-dd HH:mm:ss";
+            this.Dtp2.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
+            this.Dtp2.Location = new System.Drawing.Point(272, 28);
+            this.Dtp2.Margin = new System.Windows.Forms.Padding(2);
+            this.Dtp2.Name = "Dtp2";
+            this.Dtp2.Size = new System.Drawing.Size(156, 21);
+            this.Dtp2.TabIndex = 1;
+            // 
+            // Dtp1
+            // 
+            this.Dtp1.CustomFormat = "yyyy-MM-dd HH:mm:ss";
+            this.Dtp1.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
+            this.Dtp1.Location = new System.Drawing.Point(98, 28);
+            this.Dtp1.Margin = new System.Windows.Forms.Padding(2);
+            this.Dtp1.Name = "Dtp1";
+            this.Dtp1.Size = new System.Drawing.Size(156, 21);
+            this.Dtp1.TabIndex = 1;
+            // 
+            // ckb_Device
+            // 
+            this.ckb_Device.AutoSize = true;
+            this.ckb_Device.Location = new System.Drawing.Point(39, 63);
+            this.ckb_Device.Margin = new System.Windows.Forms.Padding(2);
+            this.ckb_Device.Name = "ckb_Device";
+            this.ckb_Device.Size = new System.Drawing.Size(48, 16);
+            this.ckb_Device.TabIndex = 0;
+            this.ckb_Device.Text = "设备";
+            this.ckb_Device.UseVisualStyleBackColor = true;
+            // 
+            // ckb_Time
+            // 
+            this.ckb_Time.AutoSize = true;
+            this.ckb_Time.Location = new System.Drawing.Point(39, 30);
+            this.ckb_Time.Margin = new System.Windows.Forms.Padding(2);
+            this.ckb_Time.Name = "ckb_Time";
+            this.ckb_Time.Size = new System.Drawing.Size(48, 16);
+            this.ckb_Time.TabIndex = 0;
+            this.ckb_Time.Text = "时间";
+            this.ckb_Time.UseVisualStyleBackColor = true;
+            // 
+            // timer1
+            // 
+            this.timer1.Enabled = true;
+            this.timer1.Interval = 500;
+            this.timer1.Tick += new System.EventHandler(this.timer1_Tick);
+            // 
+            // dgv_Data
+            // 
+            this.dgv_Data.AllowUserToAddRows = false;
+            this.dgv_Data.AllowUserToDeleteRows = false;
+            this.dgv_Data.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.dgv_Data.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.dgv_Data.Location = new System.Drawing.Point(2, 154);
+            this.dgv_Data.Margin = new System.Windows.Forms.Padding(2);
+            this.dgv_Data.Name = "dgv_Data";
+            this.dgv_Data.ReadOnly = true;
+            this.dgv_Data.RowTemplate.Height = 30;
+            this.dgv_Data.Size = new System.Drawing.Size(796, 294);
+            this.dgv_Data.TabIndex = 1;
+            this.dgv_Data.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dgv_Data_CellDoubleClick);
+            // 
+            // tableLayoutPanel1
+            // 
+            this.tableLayoutPanel1.ColumnCount = 1;
+            this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 50F));
+            this.tableLayoutPanel1.Controls.Add(this.gb_Function, 0, 0);
+            this.tableLayoutPanel1.Controls.Add(this.dgv_Data, 0, 1);
+            this.tableLayoutPanel1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutPanel1.Location = new System.Drawing.Point(0, 0);
+            this.tableLayoutPanel1.Margin = new System.Windows.Forms.Padding(2);
+            this.tableLayoutPanel1.Name = "tableLayoutPanel1";
+            this.tableLayoutPanel1.RowCount = 2;
+            this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 33.93502F));
+            this.tableLayoutPanel1.RowStyles.Add(new System.Windows.Forms.RowStyle(System.Windows.Forms.SizeType.Percent, 66.06498F));
+            this.tableLayoutPanel1.Size = new System.Drawing.Size(800, 450);
+            this.tableLayoutPanel1.TabIndex = 4;
+            // 
+            // Form_ChannelBan
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.ClientSize = new System.Drawing.Size(800, 450);
+            this.Controls.Add(this.tableLayoutPanel1);
+            this.Name = "Form_ChannelBan";
+            this.Text = "Form_ChannelBan";
+            this.Load += new System.EventHandler(this.Form_ChannelBan_Load);
+            this.gb_Function.ResumeLayout(false);
+            this.gb_Function.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.dgv_Data)).EndInit();
+            this.tableLayoutPanel1.ResumeLayout(false);
+            this.ResumeLayout(false);
+        }
+
+        private System.Windows.Forms.GroupBox gb_Function;
+        private System.Windows.Forms.Button btn_ExportCSV;
+        private System.Windows.Forms.Button btn_InsertTest;
+        private System.Windows.Forms.Button btn_Confirm;
+        private System.Windows.Forms.ComboBox cmb_Device;
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.DateTimePicker Dtp2;
+        private System.Windows.Forms.DateTimePicker Dtp1;
+        private System.Windows.Forms.CheckBox ckb_Device;
+        private System.Windows.Forms.CheckBox ckb_Time;
+        private System.Windows.Forms.Timer timer1;
+        private System.Windows.Forms.DataGridView dgv_Data;
+        private System.Windows.Forms.TableLayoutPanel tableLayoutPanel1;
+    }
+}
