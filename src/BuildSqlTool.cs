@@ -248,15 +248,15 @@ namespace LogFactory
         /// <returns></returns>
         public static string[] GetDDLStr<T>() where T : new()
         {
-            // This list is never filled, so the method always returns an empty array; the name
-            // list built below is not returned.
+            // [0] is the insert statement and [1] the update statement by Id; each takes its values
+            // as parameters named after the columns.
             List<String> lstStr = new List<string>();
             T t = new T();
             Type type = t.GetType();
 
             StringBuilder sb = new StringBuilder();
-            var resultStr = @" Insert Into tableName ()values()";
-            var updateStr = @" Update tableName set a='a'  where id = 1";
+            var resultStr = @" Insert Into ""{0}"" ({1})values({2})";
+            var updateStr = @" Update ""{0}"" set {1}  where Id = @Id";
             var DDlStrFormat = "";
 
             try
@@ -275,6 +275,10 @@ namespace LogFactory
                 throw new Exception("属性包含不支持的类型");
             }
 
+            // Column names are double-quoted, as in GetCreateTableSql, so SQLite keywords can be used.
+            var names = DDlStrFormat.TrimEnd(',').Split(',');
+            lstStr.Add(string.Format(resultStr, GetTableName(type), string.Join(",", names.Select(o => "\"" + o + "\"")), string.Join(",", names.Select(o => "@" + o))));
+            lstStr.Add(string.Format(updateStr, GetTableName(type), string.Join(",", names.Select(o => "\"" + o + "\"=@" + o))));
             return lstStr.ToArray();
         }
 

@@ -1,4 +1,3 @@
-using ClearForm3;
 using LA_02_00_DataAccessLib;
 using LA_05_00_PublicPara;
 using LogFactory.DAO;

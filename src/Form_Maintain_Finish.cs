@@ -54,8 +54,8 @@ namespace LogFactory
             //构造对象
             NeedAdjustTypes = new List<AdjustToolTypeEnum>()
             {
-             AdjustToolTypeEnum.HAND,
-             AdjustToolTypeEnum.NG,
+             AdjustToolTypeEnum.Adjust_Line,
+             AdjustToolTypeEnum.Adjust_Power,
             };
 
             // The order id is looked up in the shared cache under "<resource number>_maintainId";

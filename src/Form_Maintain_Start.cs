@@ -1,6 +1,5 @@
 using LA_02_03_UserManagement;
 using LA_02_07_CustomControl;
-using LA_02_08_MyDataStruct;
 using LA_02_10_EnumCls;
 using LA_05_00_PublicPara;
 using LogFactory.Controller;

@@ -93,13 +93,13 @@ namespace LogFactory.Controller
                 {
                     // A check type missing from the dictionary stays null in the message rather
                     // than being reported as OK or NG.
-                    if(m.ContainsKey(LA_02_10_EnumCls.AdjustToolTypeEnum.Line))
+                    if(m.ContainsKey(LA_02_10_EnumCls.AdjustToolTypeEnum.Adjust_Line))
                     {
-                        lineInfo = m[LA_02_10_EnumCls.AdjustToolTypeEnum.Line] ? "OK" : "NG";
+                        lineInfo = m[LA_02_10_EnumCls.AdjustToolTypeEnum.Adjust_Line] ? "OK" : "NG";
                     }
-                    if (m.ContainsKey(LA_02_10_EnumCls.AdjustToolTypeEnum.Calibration))
+                    if (m.ContainsKey(LA_02_10_EnumCls.AdjustToolTypeEnum.Adjust_Power))
                     {
-                        calibrationInfo = m[LA_02_10_EnumCls.AdjustToolTypeEnum.Calibration] ? "OK" : "NG";
+                        calibrationInfo = m[LA_02_10_EnumCls.AdjustToolTypeEnum.Adjust_Power] ? "OK" : "NG";
                     }
                 }
             }

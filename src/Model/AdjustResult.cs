@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using static LA_02_10_EnumCls;
+using LA_02_10_EnumCls;
 
 namespace LogFactory.Model
 {

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using static LA_05_00_PublicPara;
+using LA_05_00_PublicPara;
 
 namespace LogFactory.Model
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
-using static LA_02_10_EnumCls;
-using static LA_04_00_FlowPara;
+using LA_02_10_EnumCls;
 
 namespace LogFactory.Model
 {
@@ -10,6 +9,7 @@ namespace LogFactory.Model
     /// </summary>
     public class PreUpdate
     {
+        public int Id { get; set; }
         public string Resource { get; set; }
         public bool IsMid { get; set; }
         public int Index { get; set; }

@@ -1,7 +1,7 @@
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
-using static LA_02_10_EnumCls;
+using LA_02_10_EnumCls;
 
 namespace LogFactory.Model
 {

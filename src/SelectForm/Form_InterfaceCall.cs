@@ -5,7 +5,6 @@ using System.Text;
 using System.Windows.Forms;
 
 using LA_02_07_CustomControl;
-using LA_02_08_MyDataStruct;
 using LA_02_00_DataAccessLib;
 using LA_05_00_PublicPara;
 using LogFactory.Model;

@@ -162,7 +162,7 @@ namespace LogFactory.SelectForm
             string resourceNumber = Convert.ToString(cmb_Device.SelectedItem);
             // Matches trays at this location with no out time; the first match is passed to Add
             // again.
-            List<Record_TrayInOut> list = Domain.trayInOutDAO.SelectByCondition($" ResourceNumber='{resourceNumber.Replace("'", "''")}' and outTime is null");
+            List<Record_TrayInOut> list = Domain.trayInOutDAO.SelectByCondition($"where ResourceNumber='{resourceNumber.Replace("'", "''")}' and outTime is null");
             if (list != null && list.Count > 0)
             {
                 Record_TrayInOut trayInOut = list[0];
