@@ -31,6 +31,8 @@ namespace LogFactory
 
         private static void Append(string dir, string msg)
         {
+            // 宿主传入的Windows路径(如D:\GYLog\)在其它系统上按目录分隔符处理
+            dir = dir.Replace('\\', Path.DirectorySeparatorChar);
             lock (_lock)
             {
                 Directory.CreateDirectory(dir);
