@@ -38,7 +38,7 @@ namespace LA_05_00_PublicPara.Model
         {
             lock (MessageFile)
             {
-                File.AppendAllText(MessageFile, info.Topic + "\t" + info.Partition + "\t" + info.Info + Environment.NewLine, Encoding.UTF8);
+                File.AppendAllText(MessageFile, info.Topic + "\t" + info.Partition + "\t" + info.Info + Environment.NewLine, new UTF8Encoding(false));
             }
         }
     }
