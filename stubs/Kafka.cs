@@ -16,7 +16,7 @@ namespace LA_05_00_PublicPara.Model
 
     public static class CommonProducer
     {
-        public const int PartitionCount = 8;
+        private const int PartitionCount = 8;
         public static string Site = "SITE01";
         public static string PlcAddress = "PLC01";
         public static string Topic_REASON = "REASON";

@@ -33,7 +33,7 @@ namespace LogFactory.Tests
             Assert.True(MatchUtil.StringMatch(MyRegex.数字, "0123"));
             Assert.False(MatchUtil.StringMatch(MyRegex.数字, "12a"));
             Assert.False(MatchUtil.StringMatch(MyRegex.中文, ""));
-            Assert.True(MatchUtil.StringMatch(MyRegex.IPv4地址, "192.168.1.254"));
+            Assert.True(MatchUtil.StringMatch(MyRegex.IPv4地址, "127.0.0.1"));
             Assert.True(MatchUtil.HasMatch(MyRegex.中文, "abc电池"));
             Assert.Equal(new[] { "" }, MatchUtil.GetStrings(@"\d+", " "));
             Assert.Equal(new[] { "a1" }, MatchUtil.GetStrings("", "a1"));
