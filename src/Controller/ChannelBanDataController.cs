@@ -16,19 +16,12 @@ namespace LogFactory.Controller
         /// </summary>
         public static void LogDiffBanFlag(Device device, Record_ChannelBan last, Record_ChannelBan current)
         {
-            List<int> lastChs = GetBanChannels(last);
-            List<int> currentChs = GetBanChannels(current);
+            List<int> lastChs = last == null ? new List<int>() : last.GetBanChannels();
+            List<int> currentChs = current.GetBanChannels();
             foreach (int ch in currentChs.Except(lastChs))
                 LogBanFlag(device, ch, true);
             foreach (int ch in lastChs.Except(currentChs))
                 LogBanFlag(device, ch, false);
-        }
-
-        private static List<int> GetBanChannels(Record_ChannelBan record)
-        {
-            if (record == null || record.BanDatas == null)
-                return new List<int>();
-            return record.BanDatas.SelectMany(o => o.Channels).Distinct().ToList();
         }
 
         private static void LogBanFlag(Device device, int channel, bool isLock)

@@ -36,7 +36,15 @@ namespace LogFactory.Model
         /// </summary>
         public void RefreshTotal()
         {
-            ChannelNo = string.Join(",", BanDatas.SelectMany(o => o.Channels).Distinct().OrderBy(o => o));
+            ChannelNo = string.Join(",", GetBanChannels());
+        }
+
+        /// <summary>
+        /// 全部禁用通道,升序,不重复
+        /// </summary>
+        public List<int> GetBanChannels()
+        {
+            return BanDatas.SelectMany(o => o.Channels).Distinct().OrderBy(o => o).ToList();
         }
 
         public static Dictionary<string, string> GetHeadText()
