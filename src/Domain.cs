@@ -274,8 +274,8 @@ namespace LogFactory
                 case MyRegex.纯字母: regexStr = @"[A-Za-z]"; break;
                 case MyRegex.中英文数字下划线: regexStr = @"[一-龥_a-zA-Z0-9]"; break;
                 case MyRegex.中英文数字下划线空格: regexStr = @"[一-龥_a-zA-Z0-9\s]"; break;
-                case MyRegex.IPv4地址: regexStr = @"((25[0-5]|2[0-4]\d|[01]?\d\d?)\.){3}(25[0-5]|2[0-4]\d|[01]?\d\d?)"; break;
-                case MyRegex.IPv6地址_基本格式: regexStr = @"([\da-fA-F]{1,4}:){7}[\da-fA-F]{1,4}"; break;
+                case MyRegex.IPv4地址: return @"((25[0-5]|2[0-4]\d|[01]?\d\d?)\.){3}(25[0-5]|2[0-4]\d|[01]?\d\d?)";
+                case MyRegex.IPv6地址_基本格式: return @"([\da-fA-F]{1,4}:){7}[\da-fA-F]{1,4}";
             }
             regexStr = regexStr + "+";
             return regexStr;

@@ -277,6 +277,12 @@ namespace LogFactory
                     // All records of one confirmation share the same finish and end time.
                     record.FinishTime = now;
                     record.EndTime = now;
+                    //校准项目按界面结果(√)回写
+                    foreach (AdjustToolTypeEnum ev in NeedAdjustTypes)
+                    {
+                        if (record.NeedCheckDic.ContainsKey(ev))
+                            record.NeedCheckDic[ev] = dgv_Log.Rows[i].Cells[ev.ToString()].Value.ToString() == "√";
+                    }
                     // Each record is saved, then published. If a call throws, earlier rows stay
                     // saved and published, the cache entry is kept and the form stays open.
                     Domain.deviceMaintainDAO.Update(record);//更新状态

@@ -158,7 +158,7 @@ namespace LogFactory
         {
             // Polled every 500 ms, so panel enablement follows the check boxes with up to half a
             // second of delay.
-            splitContainer1.Panel1.Enabled = ckb_Location.Checked;
+            gb_Location.Enabled = ckb_Location.Checked;
             splitContainer1.Panel2.Enabled = ckb_Channel.Checked;
             gb_Adjust.Enabled = ckb_Channel.Checked;
         }

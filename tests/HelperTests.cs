@@ -34,6 +34,9 @@ namespace LogFactory.Tests
             Assert.False(MatchUtil.StringMatch(MyRegex.数字, "12a"));
             Assert.False(MatchUtil.StringMatch(MyRegex.中文, ""));
             Assert.True(MatchUtil.StringMatch(MyRegex.IPv4地址, "127.0.0.1"));
+            Assert.False(MatchUtil.StringMatch(MyRegex.IPv4地址, "10.0.0.1999"));
+            Assert.True(MatchUtil.StringMatch(MyRegex.IPv6地址_基本格式, "fe80:0:0:0:0:0:0:1"));
+            Assert.False(MatchUtil.StringMatch(MyRegex.IPv6地址_基本格式, "fe80::1"));
             Assert.True(MatchUtil.HasMatch(MyRegex.中文, "abc电池"));
             Assert.Equal(new[] { "" }, MatchUtil.GetStrings(@"\d+", " "));
             Assert.Equal(new[] { "a1" }, MatchUtil.GetStrings("", "a1"));

@@ -38,6 +38,7 @@ namespace LogFactory.Tests
                     TestEnv.Field<TextBox>(start, "tb_Location_info").Text = "库位探针松动";
                     TestEnv.Field<CheckBox>(start, "ckb_Channel").Checked = true;
                     TestEnv.Field<CheckBox>(start, "ckb_Adjust_Line").Checked = true;
+                    TestEnv.Field<CheckBox>(start, "ckb_Adjust_Power").Checked = true;
                     var grid = TestEnv.Field<DataGridView>(start, "dgv_Channel");
                     Assert.Equal(24, grid.RowCount);
                     grid.Rows[0].Cells["异常通道勾选"].Value = true;
@@ -61,6 +62,8 @@ namespace LogFactory.Tests
 
             AddResult(device, 1, AdjustToolTypeEnum.Adjust_Line, true, DateTime.Now);
             AddResult(device, 3, AdjustToolTypeEnum.Adjust_Line, true, DateTime.Now);
+            AddResult(device, 1, AdjustToolTypeEnum.Adjust_Power, true, DateTime.Now);
+            AddResult(device, 3, AdjustToolTypeEnum.Adjust_Power, true, DateTime.Now);
             var finishMessages = TestEnv.KafkaLines(() =>
             {
                 using (var finish = TestEnv.Show(new Form_Maintain_Finish(device)))
@@ -69,7 +72,7 @@ namespace LogFactory.Tests
                     Assert.Equal(3, grid.RowCount);
                     var channelRow = grid.Rows.Cast<DataGridViewRow>().First(o => o.Cells["通道号"].Value.ToString() == "3");
                     Assert.Equal("√", channelRow.Cells["Adjust_Line"].Value);
-                    Assert.Equal("NULL", channelRow.Cells["Adjust_Power"].Value);
+                    Assert.Equal("√", channelRow.Cells["Adjust_Power"].Value);
                     var locationRow = grid.Rows.Cast<DataGridViewRow>().First(o => o.Cells["通道号"].Value.ToString() == "库位维修");
                     locationRow.Cells["处理措施"].Value = "更换库位探针并重新紧固";
                     locationRow.Cells["原因"].Value = "探针松动";
@@ -85,6 +88,10 @@ namespace LogFactory.Tests
             Assert.All(records, o => Assert.True(o.IsFinished));
             Assert.Equal("探针松动", records.Single(o => o.ChannelNumber == 0).ErrorReason);
             Assert.Equal(3, finishMessages.Count(o => o[0] == "MAINTAIN" && (int)JObject.Parse(o[2])["maintainStatus"] == 1));
+            ch3 = finishMessages.Select(o => JObject.Parse(o[2])).Single(o => (string)o["resource"] == device + "-003");
+            Assert.Equal("OK", (string)ch3["line_inspection"]);
+            Assert.Equal("OK", (string)ch3["calibration"]);
+            Assert.Equal("{\"Adjust_Line\":true,\"Adjust_Power\":true}", records.Single(o => o.ChannelNumber == 3).NeedCheckListStr);
         }
 
         [Fact]
@@ -101,6 +108,9 @@ namespace LogFactory.Tests
                 Assert.Equal("库位维修信息不能为空", TestEnv.Boxes(() => TestEnv.Click(start, "btn_StartMaintain")).Last());
                 TestEnv.Field<CheckBox>(start, "ckb_Location").Checked = false;
                 TestEnv.Field<CheckBox>(start, "ckb_Channel").Checked = true;
+                TestEnv.Call(start, "timer1_Tick", start, EventArgs.Empty);
+                Assert.True(TestEnv.Field<FlowLayoutPanel>(start, "FlowPanelReason").Controls[0].Enabled);
+                Assert.False(TestEnv.Field<GroupBox>(start, "gb_Location").Enabled);
                 Assert.Equal("通道勾选数量少于1！", TestEnv.Boxes(() => TestEnv.Click(start, "btn_StartMaintain")).Last());
             }
             Assert.False(MaintainController.Exists(device));
