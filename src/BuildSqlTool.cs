@@ -27,8 +27,10 @@ namespace LogFactory
                 string pname = p.Name;
                 // The attributes read here are not used when building the column.
                 object[] cus = p.GetCustomAttributes(true);
+                // Columns are separated by commas, wherever the id property stands.
+                if (sb.Length > 0) sb.Append(",");
                 // Any property named "id" in any casing becomes the autoincrement primary key
-                // column named exactly "Id", and no comma goes before it.
+                // column named exactly "Id".
                 if (pname.ToLower() == "id")
                 {
                     sb.AppendFormat(pattern, "Id", " Integer Primary Key AutoIncrement");
@@ -36,10 +38,7 @@ namespace LogFactory
                 }
                 else
                 {
-                    // Every other column is prefixed with a comma, so the text is only valid if
-                    // the id property comes first in reflection order; with no id property the
-                    // list starts with a comma.
-                    sb.AppendFormat("," + pattern, pname, SqlType(p));
+                    sb.AppendFormat(pattern, pname, SqlType(p));
                 }
 
             }

@@ -268,11 +268,11 @@ namespace LogFactory
 
                     record.ErrorReason = dgv_Log.Rows[i].Cells["原因"].Value.ToString();
                     record.Treatment = dgv_Log.Rows[i].Cells["处理措施"].Value.ToString();
-                    // The fixing user is always the logged-in account, while the confirming user
+                    // The confirming user is always the logged-in account, while the fixing user
                     // comes from the editable 维修人 cell, which starts as the same account.
-                    record.FixUserId = UserManageCls.GetLoginUserName();
+                    record.ConfirmUserId = UserManageCls.GetLoginUserName();
 
-                    record.ConfirmUserId = dgv_Log.Rows[i].Cells["维修人"].Value.ToString();
+                    record.FixUserId = dgv_Log.Rows[i].Cells["维修人"].Value.ToString();
                     record.IsFinished = (bool)dgv_Log.Rows[i].Cells["修复确认"].Value;
                     // All records of one confirmation share the same finish and end time.
                     record.FinishTime = now;

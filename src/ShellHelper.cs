@@ -40,10 +40,13 @@ namespace LogFactory
                     p.StandardInput.WriteLine("exit");
                     p.StandardInput.AutoFlush = true;
 
+                    // Standard error is read alongside standard output, so neither pipe can fill up
+                    // and stop cmd while the other is read to its end.
+                    var error = p.StandardError.ReadToEndAsync();
                     output = p.StandardOutput.ReadToEnd();
                     // An empty return only means nothing was written to standard error. On an
                     // exception, output carries the stack trace instead.
-                    res = p.StandardError.ReadToEnd();
+                    res = error.Result;
                     p.WaitForExit();
                 }
 

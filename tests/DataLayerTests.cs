@@ -65,6 +65,22 @@ namespace LogFactory.Tests
             Assert.ThrowsAny<Exception>(() => Domain.trayInOutDAO.SelectByCondition("where NoSuchColumn=1"));
         }
 
+        public class LateIdRecord
+        {
+            public string Name { get; set; }
+            public int Id { get; set; }
+        }
+
+        [Fact]
+        public void Dao_CreatesTableWhenIdIsNotTheFirstProperty()
+        {
+            WithDatabase.ExecuteNonQuery(@"drop table if exists ""LateIdRecord""");
+            var dao = new BaseDAO<LateIdRecord>();
+
+            Assert.Equal("", dao.Add(new LateIdRecord { Name = "late" }));
+            Assert.Equal("late", dao.Select(1).Name);
+        }
+
         [Fact]
         public void FlowStateEvent_StoresWorkFlowRow()
         {

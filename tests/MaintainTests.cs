@@ -1,4 +1,6 @@
+using LA_02_03_UserManagement;
 using LA_02_10_EnumCls;
+using LA_05_00_PublicPara;
 using LogFactory.Controller;
 using LogFactory.DAO;
 using LogFactory.Model;
@@ -76,6 +78,7 @@ namespace LogFactory.Tests
                     var locationRow = grid.Rows.Cast<DataGridViewRow>().First(o => o.Cells["通道号"].Value.ToString() == "库位维修");
                     locationRow.Cells["处理措施"].Value = "更换库位探针并重新紧固";
                     locationRow.Cells["原因"].Value = "探针松动";
+                    locationRow.Cells["维修人"].Value = "repairer-9";
 
                     Assert.Equal("存在未确认修复通道！", TestEnv.Boxes(() => TestEnv.Click(finish, "btn_Confirm")).Single());
                     TestEnv.Click(finish, "btn_AllSelected");
@@ -87,6 +90,8 @@ namespace LogFactory.Tests
             records = Domain.deviceMaintainDAO.GetByMainTainId(maintainId);
             Assert.All(records, o => Assert.True(o.IsFinished));
             Assert.Equal("探针松动", records.Single(o => o.ChannelNumber == 0).ErrorReason);
+            Assert.Equal("repairer-9", records.Single(o => o.ChannelNumber == 0).FixUserId);
+            Assert.Equal(UserManageCls.GetLoginUserName(), records.Single(o => o.ChannelNumber == 0).ConfirmUserId);
             Assert.Equal(3, finishMessages.Count(o => o[0] == "MAINTAIN" && (int)JObject.Parse(o[2])["maintainStatus"] == 1));
             ch3 = finishMessages.Select(o => JObject.Parse(o[2])).Single(o => (string)o["resource"] == device + "-003");
             Assert.Equal("OK", (string)ch3["line_inspection"]);
@@ -210,6 +215,21 @@ namespace LogFactory.Tests
                 TestEnv.Field<CheckBox>(form, "ckb_Time").Checked = true;
                 TestEnv.Field<DateTimePicker>(form, "Dtp1").Value = DateTime.Now.AddDays(1);
                 Assert.Equal("时间范围有误，前面大于后面", Assert.ThrowsAny<Exception>(() => TestEnv.Call(form, "GetConditionFromInput")).Message);
+            }
+
+            var devices = SystemCls.AllDevice;
+            SystemCls.AllDevice = new Device[0];
+            try
+            {
+                using (var form = new Form_AdjustResult())
+                {
+                    TestEnv.Call(form, "Form_AdjustResult_Load", form, EventArgs.Empty);
+                    Assert.Equal("FXXXPOOK-01", TestEnv.Field<ComboBox>(form, "cmb_Device").SelectedItem);
+                }
+            }
+            finally
+            {
+                SystemCls.AllDevice = devices;
             }
         }
     }

@@ -49,7 +49,9 @@ namespace LogFactory.SelectForm
             }
 
             cmb_Device.SelectedIndex = 0;
-            numericUpDown_Channel.Maximum = SystemCls.AllDevice[0].DeviceType.ChannelCount;
+            if(SystemCls.AllDevice.Length > 0) {
+                numericUpDown_Channel.Maximum = SystemCls.AllDevice[0].DeviceType.ChannelCount;
+            }
         }
 
         /// <summary>
@@ -141,7 +143,7 @@ namespace LogFactory.SelectForm
             if(dgv_Data == null || dgv_Data.Rows.Count <= 0) {
                 return;
             }
-            SaveFileDialog saveFileDialog = new SaveFileDialog() {
+            using SaveFileDialog saveFileDialog = new SaveFileDialog() {
                 FileName = "查询结果_" + DateTime.Now.ToString("yyyyMMddHHmmss"),
                 Filter = "数据导出(*.csv)|*.csv"
             };
