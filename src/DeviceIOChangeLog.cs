@@ -112,8 +112,8 @@ namespace LogFactory
 
             string title = "";
             string logtxt = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff") + "\t";
-            // The header line is written only when the day's file is new; blank aliases are left
-            // out of it.
+            // The header line is written only when the day's file is new; a blank alias keeps an
+            // empty column, so each value stays under its port's name.
             if (!File.Exists(path))
             {
                 string portTypes = device.DeviceType.IO;
@@ -123,24 +123,22 @@ namespace LogFactory
                 title += "时间";
                 for (int i = 0; i < portLen; i++)
                 {
-                    if (portAlias.Length > i && portAlias[i].Trim() != "")
-                        title = title + "," + portAlias[i];
+                    title = title + "," + (portAlias.Length > i ? portAlias[i] : "");
                 }
             }
 
            
             foreach (var item in device.DeviceStates.IODisplayValue)
             {
-                // Every byte is written, even those with no header column, so columns can be
-                // misaligned with the header.
+                // Every byte is written, also those past the ports named in the header.
                 logtxt = logtxt + "," + item.ToString();
             }
 
 
             // Append mode creates the file when it does not exist.
-            FileStream fs = new FileStream(path, FileMode.Append);
+            using FileStream fs = new FileStream(path, FileMode.Append);
             //获得字节数组
-            StreamWriter sw = new StreamWriter(fs, Encoding.UTF8);
+            using StreamWriter sw = new StreamWriter(fs, Encoding.UTF8);
             if (title != "")
                 //开始写入
                 sw.WriteLine(title);

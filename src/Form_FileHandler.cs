@@ -66,7 +66,7 @@ namespace LogFactory
 
         private void btn_SelectSourceDir_Click(object sender, EventArgs e)
         {
-            FolderBrowserDialog dialog = new FolderBrowserDialog();
+            using FolderBrowserDialog dialog = new FolderBrowserDialog();
             dialog.SelectedPath =Device.ChartDataDirectory;
             DialogResult tDialogResult = dialog.ShowDialog();
             if (tDialogResult != DialogResult.OK)
@@ -79,7 +79,7 @@ namespace LogFactory
 
         private void btn_SelectDesDir_Click(object sender, EventArgs e)
         {
-            FolderBrowserDialog dialog = new FolderBrowserDialog();
+            using FolderBrowserDialog dialog = new FolderBrowserDialog();
             dialog.SelectedPath = tb_BackupDir.Text;
             DialogResult tDialogResult = dialog.ShowDialog();
             if (tDialogResult != DialogResult.OK)

@@ -220,6 +220,13 @@ namespace LogFactory
                     MessageBox.Show("设备[" + remoteNumberString + "]已存在维修订单");
                     return;
                 }
+                //-------------判断[设备是否存在](无设备时列表只有占位项)---------
+                if (!SystemCls.AllDevice.Any(o => o.RemoteNumberString == remoteNumberString))
+                {
+                    cmb_Device.Focus();
+                    MessageBox.Show("设备[" + remoteNumberString + "]不存在");
+                    return;
+                }
                 //-------------判断[至少选择一种维修类型]---------
                 if (!ckb_Channel.Checked && !ckb_Location.Checked)
                 {

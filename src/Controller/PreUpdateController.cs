@@ -26,7 +26,7 @@ namespace LogFactory.Controller
                 if (one == null)
                 {
                     var list = new List<byte>();
-                    using (var fs = new FileStream(path, FileMode.Open))
+                    using (var fs = new FileStream(path, FileMode.Open, FileAccess.Read))
                     using (var br = new BinaryReader(fs))
                     {
                         byte[] bytes;

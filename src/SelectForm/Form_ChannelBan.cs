@@ -140,7 +140,9 @@ namespace LogFactory.SelectForm
                 datas.Add(test);
 
                 // The last stored record is read before AddList runs, so the new test record is
-                // compared with the previous state rather than with itself.
+                // compared with the previous state rather than with itself. Without devices
+                // there is none to compare for.
+                if (SystemCls.AllDevice.Length < 1) continue;
                 Device device = SystemCls.AllDevice[0];
                 Record_ChannelBan HisDataCompare = Domain.ChannelBanDAO.SelectLastByResourceNumber(device.RemoteNumberString);
                 ChannelBanDataController.LogDiffBanFlag(device, HisDataCompare, test);
@@ -154,7 +156,7 @@ namespace LogFactory.SelectForm
             {
                 return;
             }
-            SaveFileDialog dlg = new SaveFileDialog()
+            using SaveFileDialog dlg = new SaveFileDialog()
             {
                 FileName = "查询结果_" + DateTime.Now.ToString("yyyyMMddHHmmss"),
                 Filter = "数据导出(*.csv)|*.csv",

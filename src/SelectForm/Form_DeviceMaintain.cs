@@ -175,7 +175,7 @@ namespace LogFactory.SelectForm
             // Nothing to export, so no file dialog is shown.
             if (dgv_Data == null || dgv_Data.Rows.Count <= 0) { return; }
 
-            SaveFileDialog saveFileDialog = new SaveFileDialog();
+            using SaveFileDialog saveFileDialog = new SaveFileDialog();
             saveFileDialog.FileName = "查询结果_" + DateTime.Now.ToString("yyyyMMddHHmmss");
             saveFileDialog.Filter = "数据导出(*.csv)|*.csv";
             if (saveFileDialog.ShowDialog() != DialogResult.OK) { return; }

@@ -150,7 +150,7 @@ namespace LogFactory.SelectForm
                 return;
             }
 
-            SaveFileDialog filepath = new SaveFileDialog();
+            using SaveFileDialog filepath = new SaveFileDialog();
             filepath.FileName = "查询结果_" + DateTime.Now.ToString("yyyyMMddHHmmss");
             filepath.Filter = "数据导出(*.csv)|*.csv";
             if (filepath.ShowDialog() != DialogResult.OK)

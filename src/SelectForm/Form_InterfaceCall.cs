@@ -160,7 +160,7 @@ namespace LogFactory.SelectForm
             {
                 return;
             }
-            SaveFileDialog sfd = new SaveFileDialog();
+            using SaveFileDialog sfd = new SaveFileDialog();
             sfd.FileName = "查询结果_" + DateTime.Now.ToString("yyyyMMddHHmmss");
             sfd.Filter = "数据导出(*.csv)|*.csv";
             if (sfd.ShowDialog() == DialogResult.OK)

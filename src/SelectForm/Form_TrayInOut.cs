@@ -128,7 +128,7 @@ namespace LogFactory.SelectForm
         {
             if (dgv_Data == null || dgv_Data.Rows.Count <= 0) return;
 
-            SaveFileDialog fileDialog = new SaveFileDialog()
+            using SaveFileDialog fileDialog = new SaveFileDialog()
             {
                 FileName = "查询结果_" + DateTime.Now.ToString("yyyyMMddHHmmss"),
                 Filter = "数据导出(*.csv)|*.csv"
