@@ -25,8 +25,6 @@ namespace LogFactory
             foreach (PropertyInfo p in ps)
             {
                 string pname = p.Name;
-                // The attributes read here are not used when building the column.
-                object[] cus = p.GetCustomAttributes(true);
                 // Columns are separated by commas, wherever the id property stands.
                 if (sb.Length > 0) sb.Append(",");
                 // Any property named "id" in any casing becomes the autoincrement primary key
@@ -144,10 +142,9 @@ namespace LogFactory
             Type type = t.GetType();
             PropertyInfo[] ps = type.GetProperties();
             int dataLen = dt.Rows.Count;
-            int startIndex = 0;
             try
             {
-                for (int i = startIndex; i < dataLen; i++)
+                for (int i = 0; i < dataLen; i++)
                 {
                     t = new T();
                     foreach (PropertyInfo p in ps)
@@ -155,14 +152,13 @@ namespace LogFactory
                         // Columns are matched by property name; properties with no matching column
                         // keep their default value.
                         var index = dt.Columns.IndexOf(p.Name);
-                        int dataColIndex = index;
                         // DBNull, and any value whose text is blank (for example "  "), is
                         // skipped, so a blank string never reaches a string property.
-                        if (index <= -1 || (dt.Rows[i][dataColIndex] is DBNull) || dt.Rows[i][dataColIndex].ToString().Trim() == "") continue;
-                        var v = dt.Rows[i][dataColIndex];
+                        if (index <= -1 || (dt.Rows[i][index] is DBNull) || dt.Rows[i][index].ToString().Trim() == "") continue;
+                        var v = dt.Rows[i][index];
                         // When the column type matches the property type exactly, the value is
                         // assigned without conversion.
-                        if (p.PropertyType == dt.Columns[dataColIndex].DataType)
+                        if (p.PropertyType == dt.Columns[index].DataType)
                         {
                             p.SetValue(t, v, null);
                             continue;
@@ -253,7 +249,6 @@ namespace LogFactory
             T t = new T();
             Type type = t.GetType();
 
-            StringBuilder sb = new StringBuilder();
             var resultStr = @" Insert Into ""{0}"" ({1})values({2})";
             var updateStr = @" Update ""{0}"" set {1}  where Id = @Id";
             var DDlStrFormat = "";

@@ -78,8 +78,8 @@ namespace LogFactory.Controller
             // their device's partition; a number without '-' is used whole.
             var partition = CommonProducer.GetPartition(maintain.ResourceNumber.Split('-')[0]);
 
-            var lineInfo = (string)null;
-            var calibrationInfo = (string)null;
+            string lineInfo = null;
+            string calibrationInfo = null;
             var resource = maintain.ResourceNumber;
             // Only channel maintenance gets the channel suffix and the line and calibration
             // checks; location maintenance sends both as null.

@@ -19,8 +19,7 @@ namespace LogFactory.Controller
             var id = CacheDic.GetValue(remoteNumber + "_maintainId");
             // A missing entry comes back as an empty string, never null, and Exists relies on
             // that.
-            var xx = id == null ? string.Empty : id.ToString();
-            return xx;
+            return id == null ? string.Empty : id.ToString();
         }
 
         /// <summary>

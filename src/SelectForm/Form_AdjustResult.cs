@@ -134,7 +134,7 @@ namespace LogFactory.SelectForm
                     ,AdjustTime = DateTime.Now
                     ,IsSuccess = true
                 };
-                var result = Domain.adjustResultDAO.Add(info);
+                Domain.adjustResultDAO.Add(info);
             }
         }
 
