@@ -144,14 +144,14 @@ namespace LogFactory
             PreUpdateDAO = new PreUpdateDAO();
             NgOutDAO = new Record_NgOutDAO();
             // Subscribe only after workFlowDAO is assigned, because the handler writes through it.
-            SystemCls.EventForFlowStateChange += DeletageDevice_FlowstateChange;
+            SystemCls.EventForFlowStateChange += Device_FlowStateChange;
         }
 
         /// <summary>
         /// Stores one Record_WorkFlow row for each flow-state change of a device. A null device is
         /// ignored.
         /// </summary>
-        private static void DeletageDevice_FlowstateChange(Device device, string info)
+        private static void Device_FlowStateChange(Device device, string info)
         {
             if (device == null)
                 return;

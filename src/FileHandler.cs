@@ -25,39 +25,39 @@ namespace LogFactory
         public static void Init()
         {
             //读取配置文件，如果没有的话则使用默认参数
-            string start = FileHelp.ReadIniFile("fileHandler","Start", SystemCls.CommonSettingFile);
-            Start = start.ToLower() == "true";
+            string iniValue = FileHelp.ReadIniFile("fileHandler","Start", SystemCls.CommonSettingFile);
+            Start = iniValue.ToLower() == "true";
 
-            start = FileHelp.ReadIniFile("fileHandler", "MoveExpireDay",SystemCls.CommonSettingFile);
+            iniValue = FileHelp.ReadIniFile("fileHandler", "MoveExpireDay",SystemCls.CommonSettingFile);
             int value;
             // Values outside 7 to 180 days are ignored and the default of 30 is kept.
-            if (int.TryParse(start, out value) && value >= 7 && value <= 180)
+            if (int.TryParse(iniValue, out value) && value >= 7 && value <= 180)
             {
                 MoveExpireDay = value;
             }
 
-            start = FileHelp.ReadIniFile("fileHandler", "DeleteExpireDay",SystemCls.CommonSettingFile);
+            iniValue = FileHelp.ReadIniFile("fileHandler", "DeleteExpireDay",SystemCls.CommonSettingFile);
             // The delete age is limited to 90 to 180 days; otherwise the default of 180 is kept.
-            if (int.TryParse(start, out value) && value >= 90 && value <= 180)
+            if (int.TryParse(iniValue, out value) && value >= 90 && value <= 180)
             {
                 DeleteExpireDay = value;
             }
 
-            start = FileHelp.ReadIniFile("fileHandler", "ChtFileSourceDir" , SystemCls.CommonSettingFile);
+            iniValue = FileHelp.ReadIniFile("fileHandler", "ChtFileSourceDir" , SystemCls.CommonSettingFile);
             // A missing or nonexistent configured source falls back to the device chart directory.
-            if (string.IsNullOrWhiteSpace(start) || !Directory.Exists(start))
+            if (string.IsNullOrWhiteSpace(iniValue) || !Directory.Exists(iniValue))
             {
                 ChtFileSourceDir = Device.ChartDataDirectory;
             }
             else
             {
-                ChtFileSourceDir = start;
+                ChtFileSourceDir = iniValue;
             }
 
-            start = FileHelp.ReadIniFile("fileHandler", "ChtFileDestination", SystemCls.CommonSettingFile);
-            if (!string.IsNullOrWhiteSpace(start))
+            iniValue = FileHelp.ReadIniFile("fileHandler", "ChtFileDestination", SystemCls.CommonSettingFile);
+            if (!string.IsNullOrWhiteSpace(iniValue))
             {
-                ChtFileDestination = start;
+                ChtFileDestination = iniValue;
             }
 
             // 防止有些配置中的目标文件夹意外删除

@@ -151,9 +151,9 @@ namespace LogFactory.SelectForm
                 return;
             }
             try {
-                bool cancel = Domain.ExportCSV(dgv_Data, saveFileDialog.FileName, null);
+                bool isWrite = Domain.ExportCSV(dgv_Data, saveFileDialog.FileName, null);
                 // The open prompt appears only when ExportCSV returns true.
-                if(cancel) {
+                if(isWrite) {
                     if(MessageBox.Show("导出完成,是否打开?", "操作确认", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes) {
                         Process.Start(saveFileDialog.FileName);
                     }

@@ -27,10 +27,10 @@ namespace LogFactory.SelectForm
         {
             Dtp1.CustomFormat = "yyyy-MM-dd HH:mm:ss";
             Dtp2.CustomFormat = "yyyy-MM-dd HH:mm:ss";
-            var m = DateTime.Now;
+            var now = DateTime.Now;
             // The range defaults to the 24 hours before the form loads.
-            Dtp1.Value = m.AddDays(-1);
-            Dtp2.Value = m;
+            Dtp1.Value = now.AddDays(-1);
+            Dtp2.Value = now;
         }
 
         /// <summary>
@@ -57,8 +57,8 @@ namespace LogFactory.SelectForm
                 
                 // Columns come from the bound list, so header texts are applied after binding.
                 // Keys with no matching column are skipped.
-                var datasource = Record_FlowOperation.GetHeadText();
-                foreach (var item in datasource)
+                var headText = Record_FlowOperation.GetHeadText();
+                foreach (var item in headText)
                 {
                     if (dgv_Data.Columns.Contains(item.Key))
                     {
