@@ -242,7 +242,7 @@ namespace LogFactory
                             {
 
                                 dgv_Log.CurrentCell = row.Cells[ev.ToString()];
-                                throw new Exception(ev.ToString() + " 找不到3天内的OK数据");
+                                throw new Exception(ev.ToString() + " 找不到" + Record_DeviceMaintain.AdjustResultValidDay + "天内的OK数据");
                             }
                         }
                     }
