@@ -67,9 +67,7 @@ namespace LogFactory
                 || t == typeof(Int16)
                 || t == typeof(Int32))
             {
-                // SQLite gives an unknown type name numeric affinity, so this spelling does not
-                // stop the table from being created.
-                return "Interger";
+                return "Integer";
             }
             else if (t == typeof(UInt32) || t == typeof(Int64))
             {
@@ -91,7 +89,7 @@ namespace LogFactory
             }
             else if (t.IsEnum)
             {
-                return "Interger";
+                return "Integer";
             }
             else if (t == typeof(byte[]))
             {
